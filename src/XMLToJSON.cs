@@ -37,9 +37,9 @@ namespace LibXMLToJSON
             bool findElem = false;
             foreach (XmlNode child in xml.ChildNodes)
             {
-                // Only text and entity-reference nodes count as text, so CDATA sections,
-                // whitespace nodes and comments never set findText.
-                if (child is XmlText)
+                // Only text, CDATA and entity-reference nodes count as text, so whitespace
+                // nodes and comments never set findText.
+                if (child is XmlText || child is XmlCDataSection)
                     findText = true;
                 else if (child is XmlEntityReference)
                     findText = true;
@@ -69,7 +69,7 @@ namespace LibXMLToJSON
                 StringBuilder content = new StringBuilder();
                 foreach (XmlNode child in xml.ChildNodes)
                 {
-                    if (child is XmlText)
+                    if (child is XmlText || child is XmlCDataSection)
                     {
                         content.Append(child.InnerText);
                     }

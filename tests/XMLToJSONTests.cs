@@ -19,7 +19,7 @@ namespace LibXMLToJSON.Tests
         [Theory]
         [InlineData("<a>x<b/>y</a>", "{\"_name\":\"a\",\"_content\":[{\"_name\":\"b\"}]}")]
         [InlineData("<!DOCTYPE a [<!ENTITY e \"Y\">]><a>x&e;</a>", "{\"_name\":\"a\",\"_content\":\"xY\"}")]
-        [InlineData("<a><![CDATA[x]]><!-- c --> </a>", "{\"_name\":\"a\"}")]
+        [InlineData("<a>x<![CDATA[<y>]]><!-- c --> </a>", "{\"_name\":\"a\",\"_content\":\"x<y>\"}")]
         public void ConvertsContentRules(string xml, string json)
         {
             XmlDocument doc = new XmlDocument();
